@@ -32,7 +32,7 @@ public static class Program
     {
         var words = command.Split(' ', 2);
         var target = Find(words.Last());
-        int frames = 1;
+        int.TryParse(words.Last(), out int frames);
         if (words[0] == "click")
         {
             target?.GetComponent<Button>()?.onClick.Invoke();
@@ -46,16 +46,13 @@ public static class Program
         }
         else if (words[0] == "escape")
         {
-            Engine.keys.Add(KeyCode.Escape);
-        }
-        else if (words[0] == "wait")
-        {
-            int.TryParse(words.Last(), out frames);
+            Engine.keys[KeyCode.Escape] = Engine.frame;
         }
         for (int i = 0; i < Math.Max(1, frames); i++)
         {
             Engine.Frame();
         }
+        Engine.keys.Clear();
         var shown = Engine.objects.Where(o => o.activeInHierarchy).Select(o => o.name + (o.GetComponent<Text>() is Text text ? "=" + text.text : ""));
         return string.Join(" ", shown.Prepend(SceneManager.GetActiveScene().name));
     }
@@ -109,8 +106,8 @@ public static class Program
             Button("Home", controller.home, controller.popWin);
             Button("Next", controller.Next, controller.popWin);
             Button("Replay", controller.Replay);
-            Text<Score>("Score").textScoreLv = Make("LevelScore", controller.popWin).AddComponent<Text>();
             Text<ScoreManager>("Total");
+            Text<Score>("Score").textScoreLv = Make("LevelScore", controller.popWin).AddComponent<Text>();
             Text<TextLevel>("Level");
             var player = new GameObject("Player");
             player.AddComponent<AudioSource>();

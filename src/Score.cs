@@ -32,7 +32,7 @@ public class Score : MonoBehaviour
             i = 0;
             yes = false;
         }
-            // After a win, the frozen countdown becomes the level score that ScoreManager adds.
+            // After a win, the frozen countdown becomes the level score.
             if (controllerPlayer.win)
         {
             score = i;

@@ -23,7 +23,7 @@ public class ScoreManager : MonoBehaviour
                 if (addScore)
                 {
                     int a = PlayerPrefs.GetInt("ScoreTT");
-                    PlayerPrefs.SetInt("ScoreTT", a + Score.score);
+                    PlayerPrefs.SetInt("ScoreTT", a + Score.i);
                     PlayerPrefs.Save();
                     addScore = false;
                 }

@@ -34,7 +34,7 @@ public class buttonStatGame : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-        if (Input.GetKey(KeyCode.Escape))
+        if (Input.GetKeyDown(KeyCode.Escape))
         {
             // i is 1 only while the level popup is open. Escape then closes the popup instead of
             // quitting.

@@ -15,7 +15,8 @@ namespace UnityEngine
         public static string[] scenes;
         public static Action<string> build;
         public static int scene, next = -1, frame;
-        public static HashSet<KeyCode> keys = new();
+        // Held keys, each with the frame it was pressed.
+        public static Dictionary<KeyCode, int> keys = new();
         public static bool quit;
         static List<(IEnumerator routine, int due)> routines = new();
 
@@ -46,7 +47,6 @@ namespace UnityEngine
                 routines.Remove(waiting);
                 Resume(waiting.routine);
             }
-            keys.Clear();
         }
 
         // Runs a coroutine to its next yield, then queues it until its wait is over.
@@ -160,7 +160,7 @@ namespace UnityEngine
 
     public static class Input
     {
-        public static bool GetKey(KeyCode key) => Engine.keys.Contains(key);
+        public static bool GetKeyDown(KeyCode key) => Engine.keys.GetValueOrDefault(key, -1) == Engine.frame;
     }
 
     public static class Application

@@ -38,7 +38,7 @@ public class GameTests
         Run("click Play");
         Assert.DoesNotContain("LevelPopup", Run("click Cancel"));
         Run("click Play");
-        Assert.DoesNotContain("LevelPopup", Run("escape"));
+        Assert.DoesNotContain("LevelPopup", Run("escape 2"));
         Assert.False(Engine.quit);
         Run("escape");
         Assert.True(Engine.quit);
@@ -99,7 +99,7 @@ public class GameTests
         Start();
         Run("click Level1");
         Run("wait 10");
-        Assert.Equal(new[] { "lv1", "Controller", "Replay", "Score=2999" }, Run("touch Enemy").Take(4));
+        Assert.Equal(new[] { "lv1", "Controller", "Replay", "Total=0", "Score=2999" }, Run("touch Enemy").Take(5));
     }
 
     [Fact]
