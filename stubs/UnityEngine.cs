@@ -176,7 +176,7 @@ namespace UnityEngine
     // Ints kept in a key=value text file, loaded at first use.
     public static class PlayerPrefs
     {
-        static string path = Environment.GetEnvironmentVariable("PLAYERPREFS") ?? "playerprefs.txt";
+        static string path = "playerprefs.txt";
         static Dictionary<string, int> values = File.Exists(path)
             ? File.ReadAllLines(path).Select(l => l.Split('=')).ToDictionary(p => p[0], p => int.Parse(p[1]))
             : new Dictionary<string, int>();
