@@ -22,8 +22,7 @@ public class ScoreManager : MonoBehaviour
                 // addScore makes a win add the level score to the total only once per scene load.
                 if (addScore)
                 {
-                    int a = PlayerPrefs.GetInt("ScoreTT");
-                    PlayerPrefs.SetInt("ScoreTT", a + Score.i);
+                    PlayerPrefs.SetInt("ScoreTT", PlayerPrefs.GetInt("ScoreTT") + Score.i);
                     PlayerPrefs.Save();
                     addScore = false;
                 }

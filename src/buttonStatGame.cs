@@ -1,7 +1,6 @@
 using UnityEngine.SceneManagement;
 using UnityEngine;
 using UnityEngine.UI;
-using System.Xml.Serialization;
 public class buttonStatGame : MonoBehaviour {
     public GameObject pop;
     public GameObject[] clock;
