@@ -5,39 +5,39 @@ public class Score : MonoBehaviour
     private Text text;
     public Text textScoreLv;
     public static int score;
-    bool yes;
-    public static int i;
+    bool counting;
+    public static int countdown;
     // Use this for initialization
     void Start()
     {
         text = GetComponent<Text>();
-        yes = true;
-        i = 3000;
-        score = i;
+        counting = true;
+        countdown = 3000;
+        score = countdown;
     }
 
     // Update is called once per frame
     void Update()
     {
         //trừ điểm sau thời gian
-        if (yes)
+        if (counting)
         {
             // Counts down one per frame until the level is won, so the speed depends on frame
             // rate.
             if(!controllerPlayer.win)
-             i--;
+             countdown--;
         }
-        if (i <= 0)
+        if (countdown <= 0)
         {
-            i = 0;
-            yes = false;
+            countdown = 0;
+            counting = false;
         }
             // After a win, the frozen countdown becomes the level score.
             if (controllerPlayer.win)
         {
-            score = i;
+            score = countdown;
         }
-        text.text = "" + i;
-        textScoreLv.text = "" + i;
+        text.text = "" + countdown;
+        textScoreLv.text = "" + countdown;
     }
 }

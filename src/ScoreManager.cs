@@ -22,7 +22,7 @@ public class ScoreManager : MonoBehaviour
                 // addScore makes a win add the level score to the total only once per scene load.
                 if (addScore)
                 {
-                    PlayerPrefs.SetInt("ScoreTT", PlayerPrefs.GetInt("ScoreTT") + Score.i);
+                    PlayerPrefs.SetInt("ScoreTT", PlayerPrefs.GetInt("ScoreTT") + Score.countdown);
                     PlayerPrefs.Save();
                     addScore = false;
                 }
