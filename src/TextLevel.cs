@@ -4,17 +4,17 @@ using UnityEngine;
 
 public class TextLevel : MonoBehaviour {
     private Text text;
-    private int i;
+    private int level;
     // Use this for initialization
     void Start () {
         text = GetComponent<Text>();
         // Build index 0 is not a level, so the scene at build index 2 shows LEVEL 1.
-        i = SceneManager.GetActiveScene().buildIndex-1 ;
+        level = SceneManager.GetActiveScene().buildIndex-1 ;
     }
 	
 	// Update is called once per frame
 	void Update () {
-        text.text = "LEVEL " + i;
+        text.text = "LEVEL " + level;
         //lưu đến level nào rồi
         if (PlayerPrefs.HasKey("ScenceSAVE"))
         {
@@ -22,9 +22,9 @@ public class TextLevel : MonoBehaviour {
             {
                 // Progress only goes up, so replaying an earlier level never lowers it. Winning
                 // level 3 saves 4.
-                if (PlayerPrefs.GetInt("ScenceSAVE") <= i)
+                if (PlayerPrefs.GetInt("ScenceSAVE") <= level)
                 {
-                    PlayerPrefs.SetInt("ScenceSAVE", i+1);
+                    PlayerPrefs.SetInt("ScenceSAVE", level+1);
                     PlayerPrefs.Save();
                 }
             }

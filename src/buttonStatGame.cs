@@ -4,7 +4,7 @@ using UnityEngine.UI;
 public class buttonStatGame : MonoBehaviour {
     public GameObject pop;
     public GameObject[] clock;
-    int i;
+    int popOpen;
    
     public GameObject btnOnS;
     public GameObject btnOffS;
@@ -35,9 +35,9 @@ public class buttonStatGame : MonoBehaviour {
 	void Update () {
         if (Input.GetKeyDown(KeyCode.Escape))
         {
-            // i is 1 only while the level popup is open. Escape then closes the popup instead of
+            // popOpen is 1 only while the level popup is open. Escape then closes the popup instead of
             // quitting.
-            if (i == 0)
+            if (popOpen == 0)
             {
                 Application.Quit();
             }
@@ -45,7 +45,7 @@ public class buttonStatGame : MonoBehaviour {
             {
                 pop.SetActive(false);
             }
-            i = 0;
+            popOpen = 0;
         }
 	}
    
@@ -69,7 +69,7 @@ public class buttonStatGame : MonoBehaviour {
     public void play()
     {
         pop.SetActive(true);
-        i = 1;
+        popOpen = 1;
     }
     public void btnlv1()
     {
@@ -82,6 +82,6 @@ public class buttonStatGame : MonoBehaviour {
     public void Cancel()
     {
         pop.SetActive(false);
-        i = 0;
+        popOpen = 0;
     }
 }
